@@ -170,11 +170,11 @@ namespace Elbenor.Web
       switch (e.CommandName)
       {
         case "next":
-          SetThumbs(PageType.Next);
+          SetThumbs(PageType.NEXT);
           break;
 
         case "back":
-          SetThumbs(PageType.Back);
+          SetThumbs(PageType.BACK);
           break;
       }
     }
@@ -215,7 +215,7 @@ namespace Elbenor.Web
 
     private void SetThumbs()
     {
-      SetThumbs(PageType.Current);
+      SetThumbs(PageType.CURRENT);
     }
 
     private void SetThumbs(PageType page)
