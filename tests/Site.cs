@@ -35,7 +35,9 @@ namespace Elbenor.Tests
 			for(DateTime end = DateTime.Now.AddMinutes(3); ; System.Threading.Thread.Sleep(500))
 			{
 				try { if(new Browser().Get("Default.aspx").Contains("imgMain")) break; }
-				catch(Exception) { if(DateTime.Now > end || server.HasExited) throw; }
+				catch(Exception) {}
+				if(DateTime.Now > end || server.HasExited)
+					throw new Exception("the site did not start");
 			}
 		}
 
