@@ -74,12 +74,12 @@ namespace Elbenor.Web
 
     private void SetMainPic(PhotoCollection searchList)
     {
-      // Picks a random search hit and then a random picture from its set; if that set is empty,
-      // Next(0) gives 0 and indexing pics fails.
+      // Picks a random search hit and then a random picture from its set, or the hit itself when
+      // its set is empty.
       Photo thumb = (Photo)searchList[new Random().Next(searchList.Count)];
       PhotoCollection pics = PhotoFactory.GetPics(thumb);
 
-      Photo pic = (Photo)pics[new Random().Next(pics.Count)];
+      Photo pic = pics.Count > 0 ? (Photo)pics[new Random().Next(pics.Count)] : thumb;
       if (pic.FileExists)
       {
         imgMain.ImageUrl = pic.ImageUrl;
@@ -282,7 +282,7 @@ namespace Elbenor.Web
           thumbPop.ImageUrl = currentThumb.ImageUrl;
 
           thumbLink.HRef = string.Format(
-            "javascript:popWin('popups/picbook.aspx?thumb={0}', {1}, {2})",
+            "javascript:popWin('popups/PicBook.aspx?thumb={0}', {1}, {2})",
             currentThumb.Id, currentThumb.SetDisplay.WindowWidth,
             currentThumb.SetDisplay.WindowHeight);
         }
