@@ -125,12 +125,25 @@ namespace Elbenor.Tests
 		/// </summary>
 		public string Post(string url, params string[] fields)
 		{
+			return Send(url, new FormUrlEncodedContent(Form(fields)));
+		}
+
+		public string Send(string url, HttpContent content)
+		{
+			return Read(client.PostAsync(url, content).Result);
+		}
+
+		/// <summary>
+		/// the last page's hidden fields and these fields
+		/// </summary>
+		public Dictionary<string, string> Form(params string[] fields)
+		{
 			Dictionary<string, string> form = new Dictionary<string, string>();
 			foreach(Match m in Regex.Matches(Page, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
 				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
 			for(int i = 0; i < fields.Length; i += 2)
 				form[fields[i]] = fields[i + 1];
-			return Read(client.PostAsync(url, new FormUrlEncodedContent(form)).Result);
+			return form;
 		}
 
 		private string Read(HttpResponseMessage response)
