@@ -10,16 +10,17 @@ namespace Elbenor.Tests
 	using Xunit;
 
 	/// <summary>
-	/// The Biz layer on a database of its own; its photo files go in images/ beside the tests
+	/// The Biz layer on a database of its own; it and the photo files go in App_Data/ and images/ beside the tests
 	/// </summary>
 	public class BizTests : IDisposable
 	{
-		private static readonly string data = Path.Combine(Path.GetTempPath(), "elbenor-biz-" + Guid.NewGuid().ToString("N"));
+		private static readonly string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
 		private static readonly string images = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images");
 
 		static BizTests()
 		{
 			Directory.CreateDirectory(data);
+			File.Delete(data + "/photos.db");
 			Site.Run("sh", "-c", "'sqlite3 " + data + "/photos.db < " + Site.Repo + "/src/App_Data/schema.sql'");
 			AppDomain.CurrentDomain.SetData("DataDirectory", data);
 		}
