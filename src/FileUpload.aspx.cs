@@ -18,7 +18,10 @@ namespace Elbenor.Web
 
 		protected void btnUpload_OnCommand(object sender, System.Web.UI.WebControls.CommandEventArgs e)
 		{
-			uploadPic.PostedFile.SaveAs("c:\\temp\\test.gif");
+			// saved under its own name; nothing is saved when no file was chosen
+			HttpPostedFile file = uploadPic.PostedFile;
+			if(file != null && file.FileName.Length > 0)
+				file.SaveAs("c:\\temp\\" + System.IO.Path.GetFileName(file.FileName));
 		}
 
 		#region Web Form Designer generated code

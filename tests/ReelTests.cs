@@ -33,20 +33,30 @@ namespace Elbenor.Tests
 			Assert.Contains("<param id=\"tagHref\" name=\"href\" value=\"skating.mov\" />", page);
 		}
 
-		[Fact]
-		public void AnUploadIsSavedWhereTheCodeSays()
+		private static void Upload(byte[] bytes, string fileName)
 		{
-			byte[] bytes = {71, 73, 70, 56, 57, 97, 1, 2, 3};
 			Browser browser = new Browser();
 			browser.Get("FileUpload.aspx");
 			MultipartFormDataContent content = new MultipartFormDataContent();
 			foreach(KeyValuePair<string, string> field in browser.Form("btnUpload", "Upload"))
 				content.Add(new StringContent(field.Value), field.Key);
-			content.Add(new ByteArrayContent(bytes), "uploadPic", "photo.gif");
+			content.Add(new ByteArrayContent(bytes), "uploadPic", fileName);
 			browser.Send("FileUpload.aspx", content);
-
 			Assert.Equal(HttpStatusCode.OK, browser.Last.StatusCode);
-			Assert.Equal(bytes, File.ReadAllBytes(Path.Combine(site.Dir, "c:\\temp\\test.gif")));
+		}
+
+		[Fact]
+		public void EachUploadIsSavedUnderItsOwnName()
+		{
+			byte[] first = {71, 73, 70, 56, 57, 97, 1, 2, 3};
+			byte[] second = {71, 73, 70, 56, 57, 97, 4, 5};
+			Upload(first, "photo.gif");
+			Upload(second, "other.gif");
+			// no file chosen: the browser sends an empty part with no name
+			Upload(new byte[0], "\"\"");
+
+			Assert.Equal(first, File.ReadAllBytes(Path.Combine(site.Dir, "c:\\temp\\photo.gif")));
+			Assert.Equal(second, File.ReadAllBytes(Path.Combine(site.Dir, "c:\\temp\\other.gif")));
 		}
 	}
 }
