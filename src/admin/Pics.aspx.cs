@@ -53,6 +53,9 @@ namespace Elbenor.Web.admin
 		
 		private void Page_Unload(object sender, EventArgs e)
 		{
+			// the redirect to the log-in page leaves no list to keep
+			if(photoList == null)
+				return;
 			Console.Write(photoList.Xml);
 			Session["photoList"] = photoList;
 			Session["filter"] = filter;
