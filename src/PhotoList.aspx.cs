@@ -360,9 +360,7 @@ namespace Elbenor.Web
       {
         #region "New Search"
 
-        // The search keyword is URL-decoded once more after ASP.NET has already decoded the query
-        // string.
-        string Keyword = Server.UrlDecode(Request["search"]);
+        string Keyword = Request["search"];
         Search BasicSearch = new Search(Keyword);
 
         thumbList = PhotoFactory.GetThumbs(BasicSearch);
