@@ -38,12 +38,12 @@
 					Name <asp:TextBox id="txtCatName" Text='<%# Eval("Name") %>' runat="server" />
 					Keywords <asp:TextBox id="txtCatKeywords" Text='<%# Eval("Description") %>' runat="server" />
 					<asp:CheckBox id="chkCatThumb" Text="thumbnail" Checked='<%# (PhotoType) Eval("Type") == PhotoType.THUMB %>' runat="server" />
-					Order <asp:TextBox id="txtOrder" Text='<%# Eval("Order") %>' runat="server" />
-					Parent id <asp:TextBox id="txtCatParentId" runat="server" />
+					Order <asp:TextBox id="txtOrder" Text='<%# Eval("Order") %>' runat="server" /> <asp:CompareValidator id="valOrder" ControlToValidate="txtOrder" Operator="DataTypeCheck" Type="Integer" Text="a whole number" EnableClientScript="false" runat="server" />
+					Parent id <asp:TextBox id="txtCatParentId" runat="server" /> <asp:CompareValidator id="valCatParentId" ControlToValidate="txtCatParentId" Operator="DataTypeCheck" Type="Integer" Text="a whole number" EnableClientScript="false" runat="server" />
 					<asp:CheckBox id="chkCatHome" Text="home" Checked='<%# Eval("ShowHome") %>' runat="server" />
 					<asp:CheckBox id="chkCatPop" Text="popup" Checked='<%# Eval("SetDisplay") != null %>' runat="server" />
-					Width <asp:TextBox id="txtCatWidth" Text='<%# Eval("SetDisplay.WindowWidth") %>' runat="server" />
-					Height <asp:TextBox id="txtCatHeight" Text='<%# Eval("SetDisplay.WindowHeight") %>' runat="server" />
+					Width <asp:TextBox id="txtCatWidth" Text='<%# Eval("SetDisplay.WindowWidth") %>' runat="server" /> <asp:CompareValidator id="valCatWidth" ControlToValidate="txtCatWidth" Operator="DataTypeCheck" Type="Integer" Text="a whole number" EnableClientScript="false" runat="server" />
+					Height <asp:TextBox id="txtCatHeight" Text='<%# Eval("SetDisplay.WindowHeight") %>' runat="server" /> <asp:CompareValidator id="valCatHeight" ControlToValidate="txtCatHeight" Operator="DataTypeCheck" Type="Integer" Text="a whole number" EnableClientScript="false" runat="server" />
 					<asp:Button CommandName="save" Text="Save" runat="server" />
 					<asp:Button CommandName="delete" Text="Delete" runat="server" />
 				</div>

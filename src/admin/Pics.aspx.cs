@@ -267,6 +267,9 @@ namespace Elbenor.Web.admin
 			{
 				case "save" :
 				{
+					// the number boxes' validators
+					if(!IsValid)
+						break;
 					Photo pic = (Photo) mainCat.Photos.View(PageType.CURRENT)[e.Item.ItemIndex];
 					pic.Name = ((TextBox) e.Item.FindControl("txtCatName")).Text.Trim();
 					pic.Description = ((TextBox) e.Item.FindControl("txtCatKeywords")).Text.Trim();
