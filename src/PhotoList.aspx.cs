@@ -76,10 +76,10 @@ namespace Elbenor.Web
     {
       // Picks a random search hit and then a random picture from its set, or the hit itself when
       // its set is empty.
-      Photo thumb = (Photo)searchList[new Random().Next(searchList.Count)];
+      Photo thumb = searchList[new Random().Next(searchList.Count)];
       PhotoCollection pics = PhotoFactory.GetPics(thumb);
 
-      Photo pic = pics.Count > 0 ? (Photo)pics[new Random().Next(pics.Count)] : thumb;
+      Photo pic = pics.Count > 0 ? pics[new Random().Next(pics.Count)] : thumb;
       if (pic.FileExists)
       {
         imgMain.ImageUrl = pic.ImageUrl;
@@ -124,7 +124,7 @@ namespace Elbenor.Web
 
       if (pics.Count > 0)
       {
-        firstPhoto = ((PhotoFile)pics[0]).ImageUrl;
+        firstPhoto = pics[0].ImageUrl;
         for (int c = 0; c < pics.Count; c++)
         {
           startup.Append(
@@ -132,7 +132,7 @@ namespace Elbenor.Web
            c.ToString(), pics[c].Width.ToString(), pics[c].Height.ToString()));
 
           startup.Append(string.Format("img{0}.src = '{1}';\n",
-            c.ToString(), ((PhotoFile)pics[c]).ImageUrl));
+            c.ToString(), pics[c].ImageUrl));
 
           startup.AppendFormat("imgList[{0}] = img{0};\n", c.ToString());
         }

@@ -98,13 +98,13 @@ namespace Elbenor.Web.admin
 				mainCat.PhotoFiles = null;
 				mainCat.Photos = null;
 				
-				photoList = filter == FilterType.FILES ? (PhotoFileCollection) mainCat.PhotoFiles : (PhotoFileCollection) mainCat.Photos;
+				photoList = filter == FilterType.FILES ? mainCat.PhotoFiles : mainCat.Photos;
 
 				// set pagesize
 				photoList.PageSize = pageSize;
 			}
 			else
-				photoList = Session["photoList"].GetType() == typeof(PhotoFileCollection) ? (PhotoFileCollection) Session["photoList"] : (PhotoCollection) Session["photoList"];
+				photoList = (PhotoFileCollection) Session["photoList"];
 		}
 		
 		// bind the data to the ui
@@ -172,7 +172,7 @@ namespace Elbenor.Web.admin
 			mainCat.PhotoFiles = null;
 			mainCat.Photos = null;
 				
-			photoList = filter == FilterType.FILES ? (PhotoFileCollection) mainCat.PhotoFiles : (PhotoFileCollection) mainCat.Photos;
+			photoList = filter == FilterType.FILES ? mainCat.PhotoFiles : mainCat.Photos;
 
 			// set pagesize
 			photoList.PageSize = pageSize; 
@@ -214,8 +214,8 @@ namespace Elbenor.Web.admin
 		// scale the clients pictures
 		private void SetPicScale(System.Web.UI.WebControls.Image img, PhotoFile pic)
 		{
-			img.Height = (Unit) (pic.Height / (pic.Height / 100 + 1));
-			img.Width = (Unit) (pic.Width / (pic.Height / 100 + 1));
+			img.Height = pic.Height / (pic.Height / 100 + 1);
+			img.Width = pic.Width / (pic.Height / 100 + 1);
 		}
 		#endregion
 
