@@ -21,7 +21,7 @@ namespace Elbenor.Web.video
 			this.DataBind();
 		}
 
-		#region KPI
+		#region Properties
 		public string Height
 		{
 			get
