@@ -360,10 +360,7 @@ namespace Elbenor.Web
       {
         #region "New Search"
 
-        string Keyword = Request["search"];
-        Search BasicSearch = new Search(Keyword);
-
-        thumbList = PhotoFactory.GetThumbs(BasicSearch);
+        thumbList = PhotoFactory.GetThumbs(new Search(Request["search"]));
 
         SetTitle(5);
 
